@@ -1,0 +1,40 @@
+using UnityEngine;
+
+public class ObstacleManager : MonoBehaviour
+{
+    GameObject currentObstacle;
+
+    /// <summary>
+    /// Only the most recent obstacle is remembered, so a second build before a destroy leaves the
+    /// earlier one active.
+    /// </summary>
+    private void OnTriggerEnter(Collider other)
+    {
+        if(other.tag == "BuildObstacles")
+        {
+            // May return null when the drawn obstacle is already in use; then nothing is placed on
+            // this crossing.
+            GameObject pooledObstacle = ObstaclePooler.currentObstaclePooler.GetRandomObstacle();
+
+            if(pooledObstacle != null)
+            {
+                currentObstacle = pooledObstacle;
+
+                // Parenting to the track makes the obstacle rotate with it.
+                pooledObstacle.transform.parent = UIManager.instance.Piste.transform;
+                pooledObstacle.transform.position = transform.position;
+                pooledObstacle.transform.rotation = transform.rotation;
+
+                pooledObstacle.SetActive(true);
+            }
+        }
+        else if (other.tag == "DestroyObstacles" && currentObstacle != null)
+        {
+            // Returned to the pooler box and deactivated so GetRandomObstacle can hand it out
+            // again.
+            currentObstacle.transform.position = ObstaclePooler.currentObstaclePooler.poolerBox.transform.position;
+            currentObstacle.transform.parent = ObstaclePooler.currentObstaclePooler.gameObject.transform;
+            currentObstacle.SetActive(false);
+        }
+    }
+}
