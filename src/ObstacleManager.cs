@@ -35,6 +35,9 @@ public class ObstacleManager : MonoBehaviour
             currentObstacle.transform.position = ObstaclePooler.currentObstaclePooler.poolerBox.transform.position;
             currentObstacle.transform.parent = ObstaclePooler.currentObstaclePooler.gameObject.transform;
             currentObstacle.SetActive(false);
+            // Forgotten once returned, so a later busy draw here cannot pull it back off the track
+            // after the pool has handed it to another spawn point.
+            currentObstacle = null;
         }
     }
 }

@@ -1,0 +1,37 @@
+using UnityEngine;
+
+public class CoinManager : MonoBehaviour
+{
+    GameObject currentCoin;
+
+    /// <summary>
+    /// The coins' twin of ObstacleManager: the same trigger zones place a pooled coin, super coin
+    /// or empty slot on the track here and return it to the pool.
+    /// </summary>
+    private void OnTriggerEnter(Collider other)
+    {
+        if(other.tag == "BuildObstacles")
+        {
+            // May return null when the drawn coin is already in use.
+            GameObject pooledCoin = CoinPooler.currentCoinPooler.GetRandomCoin();
+
+            if(pooledCoin != null)
+            {
+                currentCoin = pooledCoin;
+
+                pooledCoin.transform.parent = UIManager.instance.Piste.transform;
+                pooledCoin.transform.position = transform.position;
+                pooledCoin.transform.rotation = transform.rotation;
+
+                pooledCoin.SetActive(true);
+            }
+        }
+        else if (other.tag == "DestroyObstacles" && currentCoin != null)
+        {
+            currentCoin.transform.position = CoinPooler.currentCoinPooler.poolerBox.transform.position;
+            currentCoin.transform.parent = CoinPooler.currentCoinPooler.gameObject.transform;
+            currentCoin.SetActive(false);
+            currentCoin = null;
+        }
+    }
+}
