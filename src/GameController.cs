@@ -106,7 +106,7 @@ public class GameController : MonoBehaviour
         {
             StopAllCoroutines();
             anim.SetTrigger("DashGauche");
-            StartCoroutine(MoveOverSeconds(Player, PlayerPos[0], VehicleSpeed * 1.5f));
+            StartCoroutine(MoveOverSeconds(Player, PlayerPos[0], VehicleSpeed / 1.5f));
             PlayerPosNumber = 0;
         }
     }
@@ -117,7 +117,7 @@ public class GameController : MonoBehaviour
         {
             StopAllCoroutines();
             anim.SetTrigger("DashDroite");
-            StartCoroutine(MoveOverSeconds(Player, PlayerPos[4], VehicleSpeed * 1.5f));
+            StartCoroutine(MoveOverSeconds(Player, PlayerPos[4], VehicleSpeed / 1.5f));
             PlayerPosNumber = 4;
         }
     }
