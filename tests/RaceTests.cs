@@ -154,4 +154,43 @@ public class RaceTests
         Program.Command("wait 1");
         Assert.Equal(track, UIManager.instance.Piste.transform.rotation);
     }
+
+    /// <summary>Moves a spawn point into a zone for a frame, then back under the track.</summary>
+    static void Visit(GameObject spawn, float x)
+    {
+        var z = spawn.transform.position.z;
+        spawn.transform.position = new Vector3(x, 0, z);
+        Engine.Frame();
+        spawn.transform.position = new Vector3(0, -Scenes.Radius, z);
+        Engine.Frame();
+    }
+
+    [Fact]
+    public void ASpawnPointThatDrewNothingLeavesItsOldObstacleAlone()
+    {
+        StartRace();
+        UIManager.instance.pisteRotate.RotateSpeed = 0;
+        Engine.Frame();
+        var pool = ObstaclePooler.currentObstaclePooler.obstacles;
+        GameObject a = Spawn(6, 1), b = Spawn(6, 3);
+        var before = pool.Where(o => o.activeSelf).ToList();
+        Visit(a, -Scenes.Radius);
+        var obstacle = pool.Single(o => o.activeSelf && !before.Contains(o));
+        Visit(a, Scenes.Radius);
+        Assert.False(obstacle.activeSelf);
+
+        // a draws a busy obstacle on its next pass, then the pool hands its old one to b.
+        var idle = pool.Where(o => !o.activeSelf).ToList();
+        idle.ForEach(o => o.SetActive(true));
+        Visit(a, -Scenes.Radius);
+        obstacle.SetActive(false);
+        for (int pass = 0; pass < 500 && !obstacle.activeSelf; pass++)
+            Visit(b, -Scenes.Radius);
+        idle.ForEach(o => o.SetActive(o == obstacle));
+        Assert.True(obstacle.activeSelf);
+
+        Visit(a, Scenes.Radius);
+        Assert.True(obstacle.activeSelf);
+        Assert.Same(UIManager.instance.Piste.transform, obstacle.transform.parent);
+    }
 }
