@@ -109,13 +109,13 @@ public static class Program
     {
         var menu = MenuScript.instance;
         var panels = new[] { menu.BlackScreenIn, menu.BlackScreenOut, menu.PlayerNamePanel, menu.VehiclePanel, menu.InfoPanel, menu.LeaderboardPanel };
-        lines.Add("shown: " + string.Join(", ", panels.Where(p => Shown(p) && (p != menu.VehiclePanel || p.GetComponent<Animator>().GetBool("PanelOn"))).Select(p => p.name)));
+        lines.Add("shown: " + string.Join(", ", panels.Where(Shown).Select(p => p.name)));
         var piste = menu.pisteRotate;
         lines.Add($"track: speed {F(piste.RotateSpeed)}, at {F(Angle(piste.transform.rotation))} deg");
         if (Shown(menu.PlayerNamePanel))
             lines.Add($"name field: \"{Find<NameScript>().First().PlayerNameInputField.text}\"");
         lines.Add("preview: " + (menu.AllVehicles.FirstOrDefault(v => v.activeSelf)?.name ?? "none"));
-        if (Shown(menu.VehiclePanel) && menu.VehiclePanel.GetComponent<Animator>().GetBool("PanelOn"))
+        if (Shown(menu.VehiclePanel))
         {
             lines.Add(menu.BankUI.text);
             var cursor = menu.VehicleButton.FirstOrDefault(b => Vector3.Distance(b.transform.position, menu.SelectionCursor.transform.position) < 0.01f);

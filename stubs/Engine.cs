@@ -104,10 +104,13 @@ namespace UnityEngine
         {
             for (int i = 0; i < objects.Count; i++)
                 if (objects[i] != null && objects[i].activeInHierarchy)
-                    foreach (var component in objects[i].components.ToList())
-                        if (component is MonoBehaviour script && script.enabled && awoken.Contains(script))
-                            yield return script;
+                    foreach (var script in Scripts(objects[i]))
+                        yield return script;
         }
+
+        /// <summary>The object's enabled scripts that have woken.</summary>
+        static IEnumerable<MonoBehaviour> Scripts(GameObject go) =>
+            go.components.ToList().OfType<MonoBehaviour>().Where(script => script.enabled && awoken.Contains(script));
 
         static IEnumerable<MonoBehaviour> Running() => Live().Where(started.Contains);
 
@@ -160,9 +163,8 @@ namespace UnityEngine
 
         static void Enter(Collider self, Collider other)
         {
-            foreach (var component in self.gameObject.components.ToList())
-                if (component is MonoBehaviour script && script.enabled && awoken.Contains(script))
-                    Send(script, "OnTriggerEnter", other);
+            foreach (var script in Scripts(self.gameObject))
+                Send(script, "OnTriggerEnter", other);
         }
 
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
