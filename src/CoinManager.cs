@@ -19,14 +19,16 @@ public class CoinManager : MonoBehaviour
             {
                 currentCoin = pooledCoin;
 
-                pooledCoin.transform.parent = UIManager.instance.Piste.transform;
+                // Carried by this spawn point, which turns with the track, so that a coin touched and
+                // handed to another spawn point is no longer this one's to return.
+                pooledCoin.transform.parent = transform;
                 pooledCoin.transform.position = transform.position;
                 pooledCoin.transform.rotation = transform.rotation;
 
                 pooledCoin.SetActive(true);
             }
         }
-        else if (other.tag == "DestroyObstacles" && currentCoin != null)
+        else if (other.tag == "DestroyObstacles" && currentCoin != null && currentCoin.transform.parent == transform)
         {
             currentCoin.transform.position = CoinPooler.currentCoinPooler.poolerBox.transform.position;
             currentCoin.transform.parent = CoinPooler.currentCoinPooler.gameObject.transform;

@@ -9,7 +9,7 @@ public class RaceTests
     static GameObject Spawn(int row, int lane) => Engine.objects.Single(o => o.name == $"Spawn{row}.{lane}");
 
     static GameObject PlacedAt(GameObject spawn) => Engine.objects.SingleOrDefault(o => o.activeInHierarchy && o.tag != "Untagged"
-        && o.transform.parent == UIManager.instance.Piste.transform && Vector3.Distance(o.transform.position, spawn.transform.position) < 0.01f);
+        && (o.transform.parent == UIManager.instance.Piste.transform || o.transform.parent == spawn.transform) && Vector3.Distance(o.transform.position, spawn.transform.position) < 0.01f);
 
     /// <summary>Starts a race from the menu, with the pools' draws made repeatable.</summary>
     static void StartRace(int vehicle = 1)
@@ -111,7 +111,7 @@ public class RaceTests
         var obstacles = ObstaclePooler.currentObstaclePooler;
         var coins = CoinPooler.currentCoinPooler;
         Assert.Equal(12, obstacles.obstacles.Count);
-        Assert.Equal(39, Engine.objects.Count(o => o.transform.parent == coins.transform || o.transform.parent == UIManager.instance.Piste.transform && o.name.Contains("Coin")));
+        Assert.Equal(39, Engine.objects.Count(o => o.transform.parent == coins.transform || o.transform.parent?.GetComponent<CoinManager>() != null && o.name.Contains("Coin")));
 
         foreach (var obstacle in obstacles.obstacles)
             obstacle.SetActive(true);
@@ -192,5 +192,28 @@ public class RaceTests
         Visit(a, Scenes.Radius);
         Assert.True(obstacle.activeSelf);
         Assert.Same(UIManager.instance.Piste.transform, obstacle.transform.parent);
+    }
+
+    [Fact]
+    public void ACoinTouchedAndDrawnAgainElsewhereStaysOnTheTrack()
+    {
+        StartRace();
+        UIManager.instance.pisteRotate.RotateSpeed = 0;
+        Engine.Frame();
+        var pool = CoinPooler.currentCoinPooler.transform;
+        GameObject a = Spawn(6, 0), b = Spawn(6, 4);
+        var idle = Engine.objects.Where(o => o.transform.parent == pool && !o.activeSelf).ToList();
+        Visit(a, -Scenes.Radius);
+        var coin = idle.Single(o => o.activeSelf);
+
+        // The vehicle's touch hides the coin, and the pool hands it to b before a reaches the destroy zone.
+        coin.SetActive(false);
+        for (int pass = 0; pass < 500 && !coin.activeSelf; pass++)
+            Visit(b, -Scenes.Radius);
+        Assert.True(coin.activeSelf);
+
+        Visit(a, Scenes.Radius);
+        Assert.True(coin.activeSelf);
+        Assert.Same(b.transform, coin.transform.parent);
     }
 }
