@@ -30,8 +30,8 @@ public class CoinManager : MonoBehaviour
         }
         else if (other.tag == "DestroyObstacles" && currentCoin != null && currentCoin.transform.parent == transform)
         {
-            currentCoin.transform.position = CoinPooler.currentCoinPooler.poolerBox.transform.position;
-            currentCoin.transform.parent = CoinPooler.currentCoinPooler.gameObject.transform;
+            currentCoin.transform.position = CoinPooler.currentCoinPooler.poolerBox.position;
+            currentCoin.transform.parent = CoinPooler.currentCoinPooler.transform;
             currentCoin.SetActive(false);
             currentCoin = null;
         }

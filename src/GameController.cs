@@ -59,7 +59,7 @@ public class GameController : MonoBehaviour
         // UIManager.instance must already be set when this Awake runs.
         UIManager.instance.playerManager = PlayerVehicle.GetComponent<PlayerManager>();
 
-        anim = Player.gameObject.GetComponent<Animator>();
+        anim = Player.GetComponent<Animator>();
         ButtonRight.onClick.AddListener(MoveRight);
         ButtonLeft.onClick.AddListener(MoveLeft);
         ButtonDashRight.onClick.AddListener(DashRight);

@@ -32,8 +32,8 @@ public class ObstacleManager : MonoBehaviour
         {
             // Returned to the pooler box and deactivated so GetRandomObstacle can hand it out
             // again.
-            currentObstacle.transform.position = ObstaclePooler.currentObstaclePooler.poolerBox.transform.position;
-            currentObstacle.transform.parent = ObstaclePooler.currentObstaclePooler.gameObject.transform;
+            currentObstacle.transform.position = ObstaclePooler.currentObstaclePooler.poolerBox.position;
+            currentObstacle.transform.parent = ObstaclePooler.currentObstaclePooler.transform;
             currentObstacle.SetActive(false);
             // Forgotten once returned, so a later busy draw here cannot pull it back off the track
             // after the pool has handed it to another spawn point.

@@ -117,7 +117,6 @@ namespace UnityEngine
             Engine.Added(this);
         }
 
-        public GameObject gameObject => this;
         public bool activeSelf => active;
         public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
