@@ -12,8 +12,7 @@ public class CameraFollow : MonoBehaviour
         // The static target must be assigned before the first physics step.
         Vector3 desired = target.position + offset;
         // smoothSpeed is a per-step fraction: 0 never moves, 1 snaps straight to the target.
-        Vector3 smooth = Vector3.Lerp(transform.position, desired, smoothSpeed);
-        transform.position = smooth;
+        transform.position = Vector3.Lerp(transform.position, desired, smoothSpeed);
     }
 
 }

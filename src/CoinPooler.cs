@@ -66,7 +66,7 @@ public class CoinPooler : MonoBehaviour
         // must handle it. An empty pool throws here.
         GameObject randomCoin = coins[Random.Range(0, coins.Count)];
 
-        if (randomCoin.activeSelf == true)
+        if (randomCoin.activeSelf)
         {
             return null;
         }
